@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using Fiddler;
+
+namespace DataSetInspectorProject
+{
+    public class DataSetRequestInspector : DataSetBaseInspector, IRequestInspector2
+    {
+
+    }
+}
