@@ -61,18 +61,21 @@ namespace TORVIRIA.Fiddler.Inspectors
             this.sizeColumnsOnHeaderToolStripMenuItem.Name = "sizeColumnsOnHeaderToolStripMenuItem";
             this.sizeColumnsOnHeaderToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.sizeColumnsOnHeaderToolStripMenuItem.Text = "Size columns on header";
+            this.sizeColumnsOnHeaderToolStripMenuItem.Click += new System.EventHandler(this.sizeColumnsOnHeaderToolStripMenuItem_Click);
             // 
             // sizeColumnsOnValueToolStripMenuItem
             // 
             this.sizeColumnsOnValueToolStripMenuItem.Name = "sizeColumnsOnValueToolStripMenuItem";
             this.sizeColumnsOnValueToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.sizeColumnsOnValueToolStripMenuItem.Text = "Size columns on value";
+            this.sizeColumnsOnValueToolStripMenuItem.Click += new System.EventHandler(this.sizeColumnsOnValueToolStripMenuItem_Click);
             // 
             // resizableToolStripMenuItem
             // 
             this.resizableToolStripMenuItem.Name = "resizableToolStripMenuItem";
             this.resizableToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.resizableToolStripMenuItem.Text = "Resizable";
+            this.resizableToolStripMenuItem.Click += new System.EventHandler(this.resizableToolStripMenuItem_Click);
             // 
             // lblMessage
             // 

@@ -171,6 +171,7 @@ namespace TORVIRIA.Fiddler.Inspectors
 
                 myDataGridView.DoubleClick += lDataGridView_DoubleClick;
                 myDataGridView.ColumnAdded += dataGridView_ColumnAdded;
+                myDataGridView.ContextMenuStrip = mnuContext;
 
                 dataTabPage.Controls.Add(myDataGridView);
                 tcTabs.TabPages.Add(dataTabPage);
@@ -198,6 +199,34 @@ namespace TORVIRIA.Fiddler.Inspectors
 
         void lDataGridView_DoubleClick(object sender, EventArgs e)
         {
+            // Toggles the column sizing between the cell values and the headers.
+            DataGridView dgv = (DataGridView)sender;
+            if (dgv.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.AllCells)
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.ColumnHeader;
+            else
+                dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+        }
+
+        // The context menu opens on a grid of the selected tab, so its items size that grid.
+        private void SizeSelectedGridColumns(DataGridViewAutoSizeColumnsMode mode)
+        {
+            ((DataGridView)tcTabs.SelectedTab.Controls[0]).AutoSizeColumnsMode = mode;
+        }
+
+        private void sizeColumnsOnHeaderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SizeSelectedGridColumns(DataGridViewAutoSizeColumnsMode.ColumnHeader);
+        }
+
+        private void sizeColumnsOnValueToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SizeSelectedGridColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+        }
+
+        private void resizableToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The user sizes the columns by hand.
+            SizeSelectedGridColumns(DataGridViewAutoSizeColumnsMode.None);
         }
 
         public void Clear()

@@ -143,6 +143,9 @@ namespace DataSetInspectorProject
                 //Añadimos el evento doble click para cambiar el ajuste de columnas.
                 lDataGridView.DoubleClick += new EventHandler(lDataGridView_DoubleClick);
 
+                //Asignamos el menú contextual de ajuste de columnas.
+                lDataGridView.ContextMenuStrip = mnuContext;
+
                 //Añadimos el control a la hoja.
                 loTabPage.Controls.Add(lDataGridView);
 
@@ -167,6 +170,31 @@ namespace DataSetInspectorProject
                 lDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.ColumnHeader;
             else
                 lDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+        }
+
+        /// <summary>
+        /// Ajusta las columnas del DataGrid de la hoja seleccionada, que es donde se abre el menú contextual.
+        /// </summary>
+        /// <param name="pMode">Modo de ajuste de las columnas.</param>
+        private void AjustarColumnasHojaSeleccionada(DataGridViewAutoSizeColumnsMode pMode)
+        {
+            ((DataGridView)tcTabs.SelectedTab.Controls[0]).AutoSizeColumnsMode = pMode;
+        }
+
+        private void sizeColumnsOnHeaderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AjustarColumnasHojaSeleccionada(DataGridViewAutoSizeColumnsMode.ColumnHeader);
+        }
+
+        private void sizeColumnsOnValueToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AjustarColumnasHojaSeleccionada(DataGridViewAutoSizeColumnsMode.DisplayedCells);
+        }
+
+        private void resizableToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            //El usuario ajusta las columnas a mano.
+            AjustarColumnasHojaSeleccionada(DataGridViewAutoSizeColumnsMode.None);
         }
 
         /// <summary>
@@ -232,18 +260,21 @@ namespace DataSetInspectorProject
             this.sizeColumnsOnHeaderToolStripMenuItem.Name = "sizeColumnsOnHeaderToolStripMenuItem";
             this.sizeColumnsOnHeaderToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.sizeColumnsOnHeaderToolStripMenuItem.Text = "Size columns on header";
+            this.sizeColumnsOnHeaderToolStripMenuItem.Click += new System.EventHandler(this.sizeColumnsOnHeaderToolStripMenuItem_Click);
             // 
             // sizeColumnsOnValueToolStripMenuItem
             // 
             this.sizeColumnsOnValueToolStripMenuItem.Name = "sizeColumnsOnValueToolStripMenuItem";
             this.sizeColumnsOnValueToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.sizeColumnsOnValueToolStripMenuItem.Text = "Size columns on value";
+            this.sizeColumnsOnValueToolStripMenuItem.Click += new System.EventHandler(this.sizeColumnsOnValueToolStripMenuItem_Click);
             // 
             // resizableToolStripMenuItem
             // 
             this.resizableToolStripMenuItem.Name = "resizableToolStripMenuItem";
             this.resizableToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.resizableToolStripMenuItem.Text = "Resizable";
+            this.resizableToolStripMenuItem.Click += new System.EventHandler(this.resizableToolStripMenuItem_Click);
             // 
             // ucDataSetInspector
             // 
