@@ -7,7 +7,7 @@ namespace Inspectors.Tests
     public class Part002Tests
     {
         [Fact]
-        public void InspectorsLoadDataSetsAndSizeWideTablesOnHeader()
+        public void RequestInspectorSizesWideTablesOnHeader()
         {
             var request = new DataSetRequestInspector();
             Control control = Host.AddToTab(request);
@@ -16,13 +16,9 @@ namespace Inspectors.Tests
             Assert.Equal(new[] { "w (1)", "n (1)" }, Host.TabTexts(control));
             Assert.Equal(DataGridViewAutoSizeColumnsMode.ColumnHeader, Host.Grid(control, 0).AutoSizeColumnsMode);
             Assert.Equal(DataGridViewAutoSizeColumnsMode.DisplayedCells, Host.Grid(control, 1).AutoSizeColumnsMode);
-
-            var response = new DataSetResponseInspector();
-            control = Host.AddToTab(response);
-            response.body = Host.Bytes(Host.Soap);
-            Assert.Contains("Order (1)", Host.TabTexts(control));
         }
 
+        // The response inspector, with a DataSet inside a SOAP envelope after Clear().
         [Fact]
         public void BodyLoadsOnceUntilClear()
         {
