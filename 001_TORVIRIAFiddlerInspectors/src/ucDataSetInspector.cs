@@ -31,6 +31,8 @@ namespace TORVIRIA.Fiddler.Inspectors
 
         private void ShowMessage(string message)
         {
+            foreach (TabPage page in tcTabs.TabPages.Cast<TabPage>().ToArray())
+                page.Dispose();
             tcTabs.TabPages.Clear();
             tcTabs.Hide();
             lblMessage.Show();
@@ -52,15 +54,17 @@ namespace TORVIRIA.Fiddler.Inspectors
 
                 List<string> objectTypes = new List<string>();
                 XmlTextReader reader = null;
-                StringReader rdr = null;
+                TextReader rdr = null;
                 int i = 0;
 
                 while (true)
                 {
-                    // Each pass parses again from the start. ASCII decoding turns bytes above 0x7F
-                    // into '?'.
-                    rdr = new StringReader(System.Text.Encoding.ASCII.GetString(body, 0, body.Length));
+                    // Each pass parses again from the start. The body is read as UTF-8, or in the
+                    // encoding that its byte-order mark names; external DTDs and entities are not
+                    // resolved.
+                    rdr = new StreamReader(new MemoryStream(body));
                     reader = new XmlTextReader(rdr);
+                    reader.XmlResolver = null;
                     while (reader.Read())
                     {
                         i++;
@@ -147,6 +151,8 @@ namespace TORVIRIA.Fiddler.Inspectors
 
             
             //reads all tables in the dataset
+            foreach (TabPage page in tcTabs.TabPages.Cast<TabPage>().ToArray())
+                page.Dispose();
             tcTabs.TabPages.Clear();
             foreach (DataTable table in dataSet.Tables)
             {
@@ -233,6 +239,8 @@ namespace TORVIRIA.Fiddler.Inspectors
         {
             // Does not change the message label.
             dataSet = new System.Data.DataSet();
+            foreach (TabPage page in tcTabs.TabPages.Cast<TabPage>().ToArray())
+                page.Dispose();
             tcTabs.TabPages.Clear();
         }
     }

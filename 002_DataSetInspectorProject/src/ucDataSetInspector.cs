@@ -35,46 +35,54 @@ namespace DataSetInspectorProject
         {
             List<string> llSOAPAndDotNetElements = new List<string>();
             XmlTextReader llReader = null;
-            StringReader llStringReader = null;
+            TextReader llStringReader = null;
             int liCounter = 0;
 
-            while (true)
+            try
             {
-                llStringReader = new StringReader(System.Text.Encoding.ASCII.GetString(pBody, 0, pBody.Length));
-                llReader = new XmlTextReader(llStringReader);
-                llReader.XmlResolver = null;
-
-                while (llReader.Read())
+                while (true)
                 {
-                    liCounter++;
+                    //Leemos el Body como UTF-8, o en la codificación que indique su marca de orden de bytes.
+                    llStringReader = new StreamReader(new MemoryStream(pBody));
+                    llReader = new XmlTextReader(llStringReader);
+                    llReader.XmlResolver = null;
 
-                    //Evitamos que se entre en un bucle infinito en caso de no poder encontrar un DataSet
-                    if (liCounter > 15)
-                        return;
-
-                    //Obviamos los nodos ya procesados
-                    if (llSOAPAndDotNetElements.Contains(llReader.Name))
-                        continue;
-
-                    try
+                    while (llReader.Read())
                     {
-                        llSOAPAndDotNetElements.Add(llReader.Name);
-                        LoadDataSet(llReader.ReadOuterXml());
-                        return;
-                    }
-                    catch
-                    {
-                        liCounter = 0;
-                        break;
-                    }
-                    finally
-                    {
-                        //Cierre de los streams
-                        llReader.Close();
-                        llStringReader.Close();
-                    }
+                        liCounter++;
 
+                        //Evitamos que se entre en un bucle infinito en caso de no poder encontrar un DataSet
+                        if (liCounter > 15)
+                            return;
+
+                        //Obviamos los nodos ya procesados
+                        if (llSOAPAndDotNetElements.Contains(llReader.Name))
+                            continue;
+
+                        try
+                        {
+                            llSOAPAndDotNetElements.Add(llReader.Name);
+                            LoadDataSet(llReader.ReadOuterXml());
+                            return;
+                        }
+                        catch
+                        {
+                            liCounter = 0;
+                            break;
+                        }
+                        finally
+                        {
+                            //Cierre de los streams
+                            llReader.Close();
+                            llStringReader.Close();
+                        }
+
+                    }
                 }
+            }
+            catch (XmlException)
+            {
+                //El Body no es un XML: no hay DataSet que mostrar.
             }
         }
 
@@ -103,6 +111,8 @@ namespace DataSetInspectorProject
                 llReaderXML.Close();
             }
 
+            foreach (TabPage loTabPage in tcTabs.TabPages.Cast<TabPage>().ToArray())
+                loTabPage.Dispose();
             tcTabs.TabPages.Clear();
 
             foreach (System.Data.DataTable table in iDataSet.Tables)
@@ -204,6 +214,8 @@ namespace DataSetInspectorProject
         {
            
             iDataSet = new DataSet();
+            foreach (TabPage loTabPage in tcTabs.TabPages.Cast<TabPage>().ToArray())
+                loTabPage.Dispose();
             tcTabs.TabPages.Clear();
         }
 

@@ -31,6 +31,10 @@ namespace Inspectors.Tests
 
         public static byte[] Bytes(string text) => Encoding.ASCII.GetBytes(text);
 
+        // UTF-8 with a byte-order mark and a non-ASCII value, "M\u00fcller".
+        public static readonly byte[] Utf8WithBom = Encoding.UTF8.GetPreamble()
+            .Concat(Encoding.UTF8.GetBytes("<NewDataSet><Order><Name>M\u00fcller</Name></Order></NewDataSet>")).ToArray();
+
         public static TabControl Tabs(Control control) => control.Controls.OfType<TabControl>().Single();
 
         public static string[] TabTexts(Control control) => Tabs(control).TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();

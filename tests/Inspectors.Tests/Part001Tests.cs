@@ -33,6 +33,9 @@ namespace Inspectors.Tests
             inspector.body = Host.Bytes(Host.Soap);
 
             Assert.Contains("Order (1)", Host.TabTexts(control));
+
+            inspector.body = Host.Utf8WithBom;
+            Assert.Equal("M\u00fcller", Host.Grid(control, 0).Rows[0].Cells[0].Value);
         }
 
         [Fact]

@@ -32,6 +32,14 @@ namespace Inspectors.Tests
             Assert.Empty(Host.Tabs(control).TabPages);
             inspector.body = Host.Bytes(Host.Soap);
             Assert.Contains("Order (1)", Host.TabTexts(control));
+
+            // A body that is no XML shows no tables and throws nothing.
+            inspector.Clear();
+            inspector.body = Host.Bytes("not xml");
+            Assert.Empty(Host.Tabs(control).TabPages);
+            inspector.Clear();
+            inspector.body = Host.Utf8WithBom;
+            Assert.Equal("M\u00fcller", Host.Grid(control, 0).Rows[0].Cells[0].Value);
         }
 
         [Fact]
