@@ -31,7 +31,7 @@ namespace Inspectors.Tests
 
         public static byte[] Bytes(string text) => Encoding.ASCII.GetBytes(text);
 
-        // UTF-8 with a byte-order mark and a non-ASCII value, "M\u00fcller".
+        // UTF-8 with a byte-order mark and a non-ASCII value.
         public static readonly byte[] Utf8WithBom = Encoding.UTF8.GetPreamble()
             .Concat(Encoding.UTF8.GetBytes("<NewDataSet><Order><Name>M\u00fcller</Name></Order></NewDataSet>")).ToArray();
 
