@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Sds = System.Data.DataSet; // from System.Data.dll
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -13,7 +12,7 @@ namespace TORVIRIA.Fiddler.Inspectors
 {
     public partial class ucDataSetInspector : UserControl
     {
-        private Sds dataSet;
+        private DataSet dataSet;
 
         public ucDataSetInspector()
         {
@@ -133,7 +132,7 @@ namespace TORVIRIA.Fiddler.Inspectors
         {
             StringReader rdr = null;
 
-            dataSet = new Sds();
+            dataSet = new DataSet();
             try
             {
                 rdr = new StringReader(xmlContent);
@@ -238,7 +237,7 @@ namespace TORVIRIA.Fiddler.Inspectors
         public void Clear()
         {
             // Does not change the message label.
-            dataSet = new System.Data.DataSet();
+            dataSet = new DataSet();
             foreach (TabPage page in tcTabs.TabPages.Cast<TabPage>().ToArray())
                 page.Dispose();
             tcTabs.TabPages.Clear();
