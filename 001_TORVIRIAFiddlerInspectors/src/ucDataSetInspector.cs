@@ -95,10 +95,6 @@ namespace TORVIRIA.Fiddler.Inspectors
                                 i = 0;
                                 break;
                             }
-                            catch (Exception)
-                            {
-                                throw;
-                            }
                             finally
                             {
                                 // Runs on both success and retry, so each pass releases its reader
