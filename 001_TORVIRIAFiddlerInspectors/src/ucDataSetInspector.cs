@@ -170,7 +170,7 @@ namespace TORVIRIA.Fiddler.Inspectors
                 myDataGridView.ReadOnly = true;
                 myDataGridView.AutoGenerateColumns = true;
 
-                myDataGridView.DoubleClick += lDataGridView_DoubleClick;
+                myDataGridView.DoubleClick += dataGridView_DoubleClick;
                 myDataGridView.ColumnAdded += dataGridView_ColumnAdded;
                 myDataGridView.ContextMenuStrip = mnuContext;
 
@@ -198,7 +198,7 @@ namespace TORVIRIA.Fiddler.Inspectors
             }
         }
 
-        void lDataGridView_DoubleClick(object sender, EventArgs e)
+        void dataGridView_DoubleClick(object sender, EventArgs e)
         {
             // Toggles the column sizing between the cell values and the headers.
             DataGridView dgv = (DataGridView)sender;
